@@ -1,8 +1,6 @@
 namespace TalneVo
 {
-    /// <summary>
-    /// The DotNetBar licence key given to the ribbon's bars. No key ships with this code: it stays empty.
-    /// </summary>
+    /// <summary>DotNetBar's licence key: none ships, so it is empty.</summary>
     internal static class DotNetBarInfo
     {
         internal const string LicenseKey = "";

@@ -2,7 +2,6 @@ using System.Drawing;
 
 namespace TalneVo.Properties
 {
-    /// <summary>Images embedded in this assembly.</summary>
     internal static class Resources
     {
         /// <summary>The logo; a blank placeholder of the same size.</summary>

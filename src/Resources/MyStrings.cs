@@ -2,7 +2,7 @@ using System.Resources;
 
 namespace TalneVo.Resources
 {
-    /// <summary>Texts in the thread's UI language, read from MyStrings.restext (English) and its translations.</summary>
+    /// <summary>Texts in the UI culture: MyStrings.restext (English), MyStrings.nl.restext (Dutch).</summary>
     public class MyStrings
     {
         private readonly ResourceManager resources = new ResourceManager("TalneVo.Resources.MyStrings", typeof(MyStrings).Assembly);
