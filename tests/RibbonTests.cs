@@ -72,9 +72,10 @@ namespace TalneVo.Tests
             string browser = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), record = Path.Combine(browser, "opened");
             foreach (string page in new[] { "www.vendor.example/identification", "www.vendor.example/nl/identification" })
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(browser, page)));
-                File.WriteAllText(Path.Combine(browser, page), "#!/bin/sh\necho " + page + " > " + record + ".tmp; mv " + record + ".tmp " + record + "\n");
-                Process.Start("chmod", "+x " + Path.Combine(browser, page)).WaitForExit();
+                string script = Path.Combine(browser, page);
+                Directory.CreateDirectory(Path.GetDirectoryName(script));
+                File.WriteAllText(script, "#!/bin/sh\necho " + page + " > " + record + ".tmp; mv " + record + ".tmp " + record + "\n");
+                Process.Start("chmod", "+x " + script).WaitForExit();
             }
             string path = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", browser + ":" + path);
@@ -86,16 +87,22 @@ namespace TalneVo.Tests
                 for (int i = 0; i < 100 && !File.Exists(record); i++) Thread.Sleep(100);
                 return File.ReadAllText(record).Trim();
             };
-            using (Show())
+            try
             {
-                KeepingCulture(() =>
+                using (Show())
                 {
-                    Assert.Equal("www.vendor.example/nl/identification", click("nl"));
-                    Assert.Equal("www.vendor.example/identification", click("de"));
-                });
+                    KeepingCulture(() =>
+                    {
+                        Assert.Equal("www.vendor.example/nl/identification", click("nl"));
+                        Assert.Equal("www.vendor.example/identification", click("de"));
+                    });
+                }
             }
-            Environment.SetEnvironmentVariable("PATH", path);
-            Directory.Delete(browser, true);
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(browser, true);
+            }
         }
 
         [Fact]
