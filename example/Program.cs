@@ -8,11 +8,11 @@ static class Program
     static void Main()
     {
         var ribbon = new CysavexIdRibbonControl { Dock = DockStyle.Top, Height = 150 };
-        ButtonItem logo = Button("Show/hide logo"), english = Button("English"), dutch = Button("Nederlands");
-        logo.Click += (s, e) => ribbon.ShowLogo = !ribbon.ShowLogo;
+        ButtonItem toggleLogo = Button("Show/hide logo"), english = Button("English"), dutch = Button("Nederlands");
+        toggleLogo.Click += (s, e) => ribbon.ShowLogo = !ribbon.ShowLogo;
         english.Click += (s, e) => ribbon.ChangeLanguage(new CultureInfo("en"));
         dutch.Click += (s, e) => ribbon.ChangeLanguage(new CultureInfo("nl"));
-        ribbon.Controls.Add(Tab("Home", logo));
+        ribbon.Controls.Add(Tab("Home", toggleLogo));
         ribbon.Controls.Add(Tab("Language", english, dutch));
         Application.Run(new Form { Text = "TalneVo ribbon", Width = 900, Controls = { ribbon } });
     }
